@@ -1,0 +1,21 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Help screen component with no behaviour; it only has to be attached to an object.
+/// </summary>
+[Serializable]
+public class iOSHelp : MonoBehaviour
+{
+    public iOSHelp()
+    {
+    }
+
+    public virtual void Start()
+    {
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -16,3 +16,28 @@ public abstract class MonoSingleton : MonoBehaviour
         }
     }
 }
+
+public abstract class MonoSingleton<T> : MonoSingleton where T : MonoSingleton<T>
+{
+    private static T instance;
+
+    public static T Instance
+    {
+        get
+        {
+            if (instance == null)
+            {
+                instance = new GameObject(typeof(T).Name).AddComponent<T>();
+            }
+            return instance;
+        }
+    }
+
+    public override void DetachFromInstance()
+    {
+        if (instance == this)
+        {
+            instance = null;
+        }
+    }
+}

@@ -34,18 +34,13 @@ namespace UnityEngine
     public class GameObject
     {
         internal static List<GameObject> all = new List<GameObject>();
-        public string name;
         public Transform transform = new Transform();
         internal List<MonoBehaviour> components = new List<MonoBehaviour>();
         internal bool kept;
 
-        public GameObject(string name)
-        {
-            this.name = name;
-            all.Add(this);
-        }
+        public GameObject(string name) => all.Add(this);
 
-        public T AddComponent<T>() where T : MonoBehaviour { return (T)AddComponent(typeof(T)); }
+        public T AddComponent<T>() where T : MonoBehaviour => (T)AddComponent(typeof(T));
 
         public MonoBehaviour AddComponent(Type type)
         {
@@ -100,7 +95,7 @@ namespace UnityEngine
 
     public static class Screen { public static int width = 1024, height = 768; }
 
-    public static class Application { public static void OpenURL(string url) { Console.WriteLine("OpenURL " + url); } }
+    public static class Application { public static void OpenURL(string url) => Console.WriteLine("OpenURL " + url); }
 
     public static class PlayerPrefs
     {

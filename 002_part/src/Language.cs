@@ -45,18 +45,17 @@ public class Language : MonoSingleton<Language>
 			dictionary.Clear();
 
 			// Split it up into each line.
-			string[] lines = textAssetDictionary.text.Split('\n');
+			string[] lines = textAssetDictionary.text.Replace("\r\n", "\n").Split('\n');
 
 			// For every word or phrase add it to the dictionary.
 			foreach (string line in lines)
 			{
-				string[] keyValue = line.Split("="[0]);
+				string[] keyValue = line.Split("="[0], 2);
 
 				if (keyValue.Length > 1)
 				{
-					// Add throws on a duplicate key, leaving the dictionary partly filled; only
-					// text before the second '=' is kept as the value.
-					dictionary.Add(keyValue[0], keyValue[1]);
+					// A key listed twice keeps its last value.
+					dictionary[keyValue[0]] = keyValue[1];
 				}
 			}
 		}

@@ -23,7 +23,7 @@ public class GetPro : MonoBehaviour
     public virtual void OnMouseDown()
     {
         Application.OpenURL("itms-apps://itunes.com/apps/quizcraftpro");
-        print((object)"ButtonClicked.");
+        print("ButtonClicked.");
     }
 
     public virtual void Main()

@@ -23,7 +23,7 @@ public class GetTesla : MonoBehaviour
     public virtual void OnMouseDown()
     {
         Application.OpenURL("itms-apps://itunes.com/apps/teslaslaboratory");
-        print((object)"ButtonClicked.");
+        print("ButtonClicked.");
     }
 
     public virtual void Main()

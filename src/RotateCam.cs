@@ -20,7 +20,7 @@ public class RotateCam : MonoBehaviour
 
         // Only the first touch drives rotation, and only while it moves, so taps and extra fingers
         // do nothing.
-        if ((Input.GetTouch(0).phase) == TouchPhase.Moved)
+        if (Input.GetTouch(0).phase == TouchPhase.Moved)
         {
             var touchDeltaPosition = Input.GetTouch(0).deltaPosition;
             // The speed field is not used here; the spin comes from horizontal drag times frame

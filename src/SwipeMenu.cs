@@ -19,7 +19,7 @@ public class SwipeMenu : MonoBehaviour
             return;
         }
 
-        if ((Input.GetTouch(0).phase) == TouchPhase.Moved)
+        if (Input.GetTouch(0).phase == TouchPhase.Moved)
         {
             var touchDeltaPosition = Input.GetTouch(0).deltaPosition;
             // Moves opposite to the drag at a quarter of its pixel delta, along the object's own X

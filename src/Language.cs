@@ -50,7 +50,7 @@ public class Language : MonoSingleton<Language>
 			// For every word or phrase add it to the dictionary.
 			foreach (string line in lines)
 			{
-				string[] keyValue = line.Split("="[0], 2);
+				string[] keyValue = line.Split('=', 2);
 
 				if (keyValue.Length > 1)
 				{

@@ -61,16 +61,16 @@ public class Language : MonoSingleton<Language>
 		}
 	}
 
-	public string GetString(string index)
+	public string GetString(string key)
 	{
-		if (dictionary.ContainsKey(index))
+		if (dictionary.ContainsKey(key))
 		{
-			return dictionary[index];
+			return dictionary[key];
 		}
 		else
 		{
 			// Missing keys return the key itself, so untranslated text shows its key.
-			return index;
+			return key;
 		}
 	}
 
